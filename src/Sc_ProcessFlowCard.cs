@@ -140,7 +140,7 @@ namespace MES
                 MessageBox.Show("此单据已经被审核，不允许修改","提示");
                 return;
             }
-            BillStatus = ClsPub.Enum_BillStatus.Edit;
+            BillStatus = ClsPub.Enum_BillStatus.BillEdit;
             Sub_OperStatus();
             this.txtHUpDater.Text = ClsPub.CurUserName;
         }
@@ -469,7 +469,7 @@ namespace MES
         {
             this.timer1.Enabled = false;
             Sub_ControlLocation();
-            if (BillStatus == ClsPub.Enum_BillStatus.Normal)
+            if (BillStatus == ClsPub.Enum_BillStatus.BillShow)
             {
                 Sub_ShowBill();
             }
@@ -493,7 +493,7 @@ namespace MES
         /// </summary>
         private void Sc_ProcessFlowCard_FormClosing(object sender, FormClosingEventArgs e)
         {
-            BillStatus = ClsPub.Enum_BillStatus.New;
+            BillStatus = ClsPub.Enum_BillStatus.BillAdd;
             Xt_BaseBillFun.SaveGrid(grdMain, this.Name);
         }
 
@@ -503,7 +503,7 @@ namespace MES
         /// </summary>
         private void Sub_AddBill()
         {
-            BillStatus = ClsPub.Enum_BillStatus.New;
+            BillStatus = ClsPub.Enum_BillStatus.BillAdd;
             Sub_OperStatus();
             Sub_ClearBill();
         }
@@ -516,7 +516,7 @@ namespace MES
         {
             switch (BillStatus)
             {
-                case ClsPub.Enum_BillStatus.Normal:
+                case ClsPub.Enum_BillStatus.BillShow:
                     this.xz.Enabled = true;
                     this.xg.Enabled = true;
                     this.sc.Enabled = true;
@@ -585,7 +585,7 @@ namespace MES
                     break;
                 // New and Edit give the same button layout. Navigation, copy and audit are
                 // disabled until the card is saved or abandoned.
-                case ClsPub.Enum_BillStatus.New:
+                case ClsPub.Enum_BillStatus.BillAdd:
                     this.xz.Enabled = false;
                     this.xg.Enabled = false;
                     this.sc.Enabled = false;
@@ -606,7 +606,7 @@ namespace MES
                     this.pic1.Visible = false;
                     this.pic1.Image = null;
                     break;
-                case ClsPub.Enum_BillStatus.Edit:
+                case ClsPub.Enum_BillStatus.BillEdit:
                     this.xz.Enabled = false;
                     this.xg.Enabled = false;
                     this.sc.Enabled = false;
@@ -629,6 +629,52 @@ namespace MES
                     break;
             }
 
+        }
+
+        /// <summary>
+        /// 显示单据：按内码重新读出 BillOld，填表头和签字标签，再按状态设置按钮。
+        /// 名称先于 Tag 写入，因为名称清空时 TextChanged 会把 Tag 置为 "0"。
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            string mErr = "";
+            ClsGy_Department_View oDept = new ClsGy_Department_View();
+            ClsGy_Material_View oMater = new ClsGy_Material_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref mErr))
+            {
+                MessageBox.Show("单据未找到！原因:" + mErr, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            //主档
+            this.dtpHDate.Value = BillOld.omodel.HDate;
+            this.txtHICMOBillNo.Text = BillOld.omodel.HICMOBillNo;
+            if (oDept.GetInfoByID(BillOld.omodel.HDeptID))
+            {
+                this.txtHDeptID.Text = oDept.oModel.HName;
+                this.txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            }
+            if (oMater.GetInfoByID(BillOld.omodel.HMaterID))
+            {
+                this.txtHMaterID.Text = oMater.omodel.HName;
+                this.txtHMaterID.Tag = BillOld.omodel.HMaterID.ToString();
+                this.txtHMaterNumber.Text = oMater.omodel.HNumber;
+                this.txtHMaterModel.Text = oMater.omodel.HModel;
+            }
+            //签字
+            this.txtHMaker.Text = BillOld.omodel.HMaker;
+            this.txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            this.txtHChecker.Text = BillOld.omodel.HChecker;
+            this.txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            this.txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            this.txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            this.txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            this.txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            this.txtHUpDater.Text = BillOld.omodel.HUpDater;
+            this.txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            this.txtHBacker.Text = BillOld.omodel.HBacker;
+            this.txtHBackDate.Text = BillOld.omodel.HBackDate;
+            Sub_OperStatus();
         }
 
         /// <summary>

@@ -144,7 +144,7 @@ namespace MES
 
 
           Sc_ProcessReport_Simple ofrmBill = new  Sc_ProcessReport_Simple();
-            ofrmBill.BillStatus = ClsPub.Enum_BillStatus.eAdd;
+            ofrmBill.BillStatus = ClsPub.Enum_BillStatus.BillAdd;
             ofrmBill.sHProcPlanInterID = HProcPlanInterID;
             ofrmBill.sHProcPlanEntryID  = HProcPlanEntryID;
             ofrmBill.lSourceID = lSourceID;
@@ -364,7 +364,7 @@ namespace MES
           if (HmaterID == 0) return;
 
           Sc_ProcessFlowCard ofrmBill = new Sc_ProcessFlowCard();
-          ofrmBill.BillStatus = ClsPub.Enum_BillStatus.eAdd;
+          ofrmBill.BillStatus = ClsPub.Enum_BillStatus.BillAdd;
 
 
           ofrmBill.sHMaterID = HmaterID;
@@ -383,8 +383,8 @@ namespace MES
               if (oView.RefreshView())
               {
                   // The picked id is kept in Tag and read back as a number when the query runs.
-                  this.txtHSourceID.Tag = oView.oModel.HItemID.ToString();
-                  this.txtHSourceID.Text = oView.oModel.HName;
+                  this.txtHSourceID.Tag = oView.omodel.HItemID.ToString();
+                  this.txtHSourceID.Text = oView.omodel.HName;
 
               }
         }
@@ -401,7 +401,7 @@ namespace MES
 
         private void cmdHDeptID_Click(object sender, EventArgs e)
         {
-             DAL.ClsK3_Department_View oView = new DAL.ClsK3_Department_View();
+             DAL.ClsGy_Department_View oView = new DAL.ClsGy_Department_View();
             if (oView.RefreshView())
             {
                 this.txtHDeptID.Tag = oView.oModel.HItemID.ToString();

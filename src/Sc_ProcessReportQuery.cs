@@ -385,7 +385,7 @@ namespace MES
             {
                 Sc_ProcessReport_Simple frm = new Sc_ProcessReport_Simple();
 
-                frm.BillStatus = ClsPub.Enum_BillStatus.Modify;
+                frm.BillStatus = ClsPub.Enum_BillStatus.BillShow;
 
                 frm.BillOld = oBill;
 

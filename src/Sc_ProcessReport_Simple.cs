@@ -9,6 +9,7 @@ using DBUtility;
 using DAL;
 using BLL;
 using Model;
+using SQLHelper;
 using System.Reflection;//
 
 namespace MES
@@ -674,6 +675,97 @@ namespace MES
             }
         }
 
+        /// <summary>
+        /// Reloads BillOld by its HInterID and puts the bill on the form: header, its one detail
+        /// line, the names of the chosen items and the audit labels. Each text is set before its id
+        /// tag, because an emptied text resets the tag to "0".
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            DataRow oRow;
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show("单据未找到！原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            //主档
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHICMOBillNo.Text = BillOld.omodel.HICMOBillNo;
+            txtHICMOBillNo.Tag = BillOld.omodel.HICMOInterID.ToString();
+            HICMOStatusInterID = BillOld.omodel.HICMOStatusInterID;
+            oRow = Fun_GetBaseRow("Gy_Department", BillOld.omodel.HDeptID);
+            txtHDeptID.Text = oRow == null ? "" : oRow["HName"].ToString();
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            oRow = Fun_GetBaseRow("Gy_Group", BillOld.omodel.HGroupID);
+            txtHGroupID.Text = oRow == null ? "" : oRow["HName"].ToString();
+            txtHGroupID.Tag = BillOld.omodel.HGroupID.ToString();
+            oRow = Fun_GetBaseRow("Gy_Material", BillOld.omodel.HMaterID);
+            txtHMaterID.Text = oRow == null ? "" : oRow["HName"].ToString();
+            txtHMaterID.Tag = BillOld.omodel.HMaterID.ToString();
+            txtHMaterNumber.Text = oRow == null ? "" : oRow["HNumber"].ToString();
+            txtHMaterModel.Text = oRow == null ? "" : oRow["HModel"].ToString();
+            oRow = Fun_GetBaseRow("Gy_Unit", BillOld.omodel.HUnitID);
+            txtHUnitID.Text = oRow == null ? "" : oRow["HName"].ToString();
+            txtHUnitID.Tag = BillOld.omodel.HUnitID.ToString();
+            oRow = Fun_GetBaseRow("Gy_Supplier", BillOld.omodel.HSupID);
+            txtHSupID.Text = oRow == null ? "" : oRow["HName"].ToString();
+            txtHSupID.Tag = BillOld.omodel.HSupID.ToString();
+            txtHPlanQty.Text = BillOld.omodel.HPlanQty.ToString();
+            txtHSumTimes.Text = BillOld.omodel.HSumTimes.ToString();
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHMarker.Text = BillOld.omodel.HMarker;
+            //表体：本单只有一行
+            if (BillOld.DetailColl.Count > 0)
+            {
+                Model.ClsSc_ProcessReportSub oSub = BillOld.DetailColl[0];
+                oRow = Fun_GetBaseRow("Gy_Process", oSub.HProcID);
+                txtHProcID.Text = oRow == null ? "" : oRow["HName"].ToString();
+                txtHProcID.Tag = oSub.HProcID.ToString();
+                oRow = Fun_GetBaseRow("Gy_Employee", oSub.HEmpID);
+                txtHEmpID.Text = oRow == null ? "" : oRow["HName"].ToString();
+                txtHEmpID.Tag = oSub.HEmpID.ToString();
+                txtHSourceID.Tag = oSub.HSourceID;
+                txtHProcPlanInterID.Text = oSub.HProcPlanInterID.ToString();
+                txtHProcPlanEntryID.Text = oSub.HProcPlanEntryID.ToString();
+                txtHQty.Text = oSub.HQty.ToString();
+                txtHBadCount.Text = oSub.HBadCount.ToString();
+                txtHWasterQty.Text = oSub.HWasterQty.ToString();
+                txtHProcPrice.Text = oSub.HPrice.ToString();
+                txtHMoney.Text = oSub.HMoney.ToString();
+                // The out price is written after the out money, whose TextChanged recomputes it.
+                txtHOutMoney.Text = oSub.HOutMoney.ToString();
+                txtHOutPrice.Text = oSub.HOutPrice.ToString();
+            }
+            //签字
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            txtHBacker.Text = BillOld.omodel.HBacker;
+            txtHBackDate.Text = BillOld.omodel.HBackDate;
+            Sub_OperStatus();
+        }
+        /// <summary>
+        /// The base data row (HItemID, HNumber, HName, ...) of the given id, or null when none.
+        /// </summary>
+        private DataRow Fun_GetBaseRow(string sTable, long lItemID)
+        {
+            ClsCN conn = new ClsCN();
+            DataSet oReader = conn.RunProcReturn("select * from " + sTable + " where HItemID=@p0", sTable, lItemID);
+            if (oReader == null || oReader.Tables[0].Rows.Count == 0) return null;
+            return oReader.Tables[0].Rows[0];
+        }
+
         //工序计划回填
         public void Sub_ShowBillByProcPlan()
         {
@@ -834,13 +926,13 @@ namespace MES
             if (BillStatus == ClsPub.Enum_BillStatus.BillAdd)
             {
                 bResult = BillNew.AddBill(ref Pub_Class.ClsPub.sExeReturnInfo);
-                // A new report also queues one row in Sc_ProcessReportCheckRequest for quality
-                // checking. The insert runs even when AddBill returned false, and its result is
-                // not checked. The text of the inspector name has single quotes doubled so it
-                // stays one SQL string literal; the numeric values are built from parsed numbers,
-                // so they cannot carry quotes.
+                // A stored new report also queues one row in Sc_ProcessReportCheckRequest for
+                // quality checking, keyed by the new bill's id. The text of the inspector name has
+                // single quotes doubled so it stays one SQL string literal; the numeric values are
+                // built from parsed numbers, so they cannot carry quotes.
+                if (bResult)
                 conn.RunProc(" Insert into Sc_ProcessReportCheckRequest (HInterID,HMaterID,HQty,HBadCount,HWasterQty,HChecker,HMakeDate)  values (" +
-                    Pub_Class.ClsPub.isLong(txtHBillNo.Tag).ToString() + "," +
+                    BillNew.omodel.HInterID.ToString() + "," +
                     Pub_Class.ClsPub.isLong(txtHMaterID.Tag).ToString() + "," +
                     Pub_Class.ClsPub.isDoule(txtHQty.Text).ToString() + "," +
                     Pub_Class.ClsPub.isDoule(txtHBadCount.Text).ToString() + "," +
@@ -1033,8 +1125,8 @@ namespace MES
             DAL.ClsGy_Unit_View oView = new DAL.ClsGy_Unit_View();
             if (oView.RefreshView())
             {
-                txtHUnitID.Text = oView.oModel.HName;
-                txtHUnitID.Tag = oView.oModel.HItemID.ToString();
+                txtHUnitID.Text = oView.omodel.HName;
+                txtHUnitID.Tag = oView.omodel.HItemID.ToString();
             }
             else
             {

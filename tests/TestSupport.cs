@@ -88,7 +88,7 @@ namespace MES.Tests
         /// <summary>An answer that clicks the button with this text.</summary>
         public static Action<Form> Click(string text)
         {
-            return f => Find<ButtonBase>(f, b => b.Text == text).PerformClick();
+            return f => Find<Button>(f, b => b.Text == text).PerformClick();
         }
 
         static void Tick(object sender, EventArgs e)
