@@ -102,7 +102,7 @@ namespace MES.Tests
             Sc_ICMOBillWorkQtyStatus_Tmp d = new Sc_ICMOBillWorkQtyStatus_Tmp { HSourceInterID = 1 };
             Ui.Show(d, 100);
             d.txtHQty.Text = "0";
-            Ui.Call(d, "cmdOK_Click");
+            Ui.Click("确定")(d);
             Assert.Equal(new[] { "汇报数量不能等于0！" }, Ui.Messages);
             Assert.Equal(0, Convert.ToInt32(TestDb.Scalar("select count(*) from Sc_ICMOBillWorkQtyStatus_Tmp")));
             d.Close();

@@ -19,14 +19,14 @@ namespace MES.Tests
         public StartTests()
         {
             TestDb.Reset();
-            File.WriteAllText(Path.Combine(dir, "Server.ini"), "[Server]\nServerIP=127.0.0.1\nDataBaseName=mes_test\n");
+            File.WriteAllText(Path.Combine(dir, "Server.ini"), "[Server]\nServerIP=127.0.0.1\nDataBaseName=" + TestDb.Name + "\n");
             Environment.CurrentDirectory = dir;
             ClsPub.CurUserName = "";
         }
 
         static void RunMain()
         {
-            typeof(FrmLogin).Assembly.GetType("MES.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            Ui.Call(typeof(FrmLogin).Assembly.GetType("MES.Program"), "Main");
         }
 
         static Action<Form> Login(string user, string password, params string[] buttons)
@@ -47,6 +47,7 @@ namespace MES.Tests
             File.Delete(log);
             TestDb.Exec("update Xt_Version set HVersion='12.2'");
             RunMain();
+            Ui.Pump(); // takes the quit message that Application.Exit posts
             Assert.Equal("发现最新版本,需要更新\r\n", Ui.Messages.Single());
             for (int i = 0; i < 100 && !File.Exists(log); i++)
                 Thread.Sleep(100);

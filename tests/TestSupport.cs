@@ -28,17 +28,21 @@ namespace MES.Tests
             return d;
         }
 
+        /// <summary>mes_test, or the name in MES_TEST_DB (for runs side by side).</summary>
+        public static readonly string Name = Environment.GetEnvironmentVariable("MES_TEST_DB") ?? "mes_test";
+
         public static void Reset()
         {
-            Process p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Root, "database", "setup.sh") + "\" mes_test")
+            Process p = Process.Start(new ProcessStartInfo("bash", "\"" + Path.Combine(Root, "database", "setup.sh") + "\" " + Name)
             { UseShellExecute = false, RedirectStandardError = true });
             string err = p.StandardError.ReadToEnd();
             p.WaitForExit();
             Assert.True(p.ExitCode == 0, err);
-            ClsPub.DataBaseName = "mes_test";
+            ClsPub.DataBaseName = Name;
             ClsPub.AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
             ClsPub.CurUserName = "admin";
-            Ui.Messages.Clear();
+            Ui.Reset();
+            Ui.Check();
         }
 
         public static void Exec(string sql, params object[] values)
@@ -71,6 +75,14 @@ namespace MES.Tests
         static readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         static readonly HashSet<Form> seen = new HashSet<Form>();
         static Timer timer;
+        static Exception error;
+
+        public static void Reset()
+        {
+            Messages.Clear();
+            answers.Clear();
+            Answer();
+        }
 
         /// <summary>Queues what to do with the next modal windows; a box with no answer queued gets its first button.</summary>
         public static void Answer(params Action<Form>[] actions)
@@ -102,13 +114,39 @@ namespace MES.Tests
                 if (box)
                     Messages.Add(MessageText(f));
                 if (answers.Count > 0)
-                    answers.Dequeue()(f);
+                {
+                    // run from the dialog's own loop, so that the boxes it opens are answered too
+                    Action<Form> a = answers.Dequeue();
+                    f.BeginInvoke((Action)(() => Run(a, f)));
+                }
                 else if (box)
                     Find<Button>(f, b => true).PerformClick();
                 else
                     f.Close();
                 return;
             }
+        }
+
+        static void Run(Action<Form> a, Form f)
+        {
+            try
+            {
+                a(f);
+            }
+            catch (Exception e)
+            {
+                error = error ?? e;
+                f.Close();
+            }
+        }
+
+        /// <summary>Throws the first failure of an answer since the last check.</summary>
+        public static void Check()
+        {
+            Exception e = error;
+            error = null;
+            if (e != null)
+                throw new Exception("answer failed: " + e.Message, e);
         }
 
         static string MessageText(Form f)
@@ -132,27 +170,37 @@ namespace MES.Tests
             return null;
         }
 
-        /// <summary>Calls a (private) method of the form, as its button or event would.</summary>
+        /// <summary>Calls a (private) method of the form (or a static one of a type), as its button or event would.</summary>
         public static object Call(object o, string method, params object[] args)
         {
-            MethodInfo m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+            MethodInfo m = Types(o).SelectMany(t => t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 .Where(x => x.Name == method).OrderBy(x => x.GetParameters().Length == args.Length ? 0 : 1).First();
             if (args.Length == 0 && m.GetParameters().Length == 2)
                 args = new object[] { null, EventArgs.Empty };
+            object r;
             try
             {
-                return m.Invoke(o, args);
+                r = m.Invoke(o, args);
             }
             catch (TargetInvocationException e)
             {
                 throw e.InnerException;
             }
+            Check();
+            return r;
+        }
+
+        static IEnumerable<Type> Types(object o)
+        {
+            for (Type t = o as Type ?? o.GetType(); t != null; t = t.BaseType)
+                yield return t;
         }
 
         /// <summary>A (private) field of the form, such as one of its controls.</summary>
         public static T Get<T>(object o, string field)
         {
-            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+            return (T)Types(o).Select(t => t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                .First(f => f != null).GetValue(o);
         }
 
         /// <summary>Shows the form and lets its timers and events run for the given time.</summary>
