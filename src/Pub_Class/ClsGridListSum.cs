@@ -48,6 +48,7 @@ namespace Pub_Class
             if (oGridsum.Rows.Count == 0)
                 oGridsum.Rows.Add();
             oGridsum.Rows[0].HeaderCell.Value = "合计";
+            oGridsum.CurrentCell = null;
             oGridsum.HorizontalScrollingOffset = ogrdMain.HorizontalScrollingOffset;
         }
 
