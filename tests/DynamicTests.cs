@@ -51,6 +51,26 @@ namespace MES.Tests
         }
 
         [Fact]
+        public void PickedDepartmentShowsItsSourceTree()
+        {
+            TestDb.Exec("insert into Gy_Department (HNumber,HName) values ('D01','装配车间'),('D02','冲压车间')");
+            TestDb.Exec("insert into Gy_Source (HNumber,HName,HDeptID,HParentID) values ('S03','线3',2,0),('S11','线1-1',1,1)");
+            Sc_DynamicDataQuery f = Open();
+            Ui.Answer(d =>
+            {
+                DataGridView g = Ui.Find<DataGridView>(d, x => true);
+                g.CurrentCell = g.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Ui.Click("确定")(d);
+            });
+            Ui.Call(f, "cmdHDeptID_Click");
+            TreeNode root = Ui.Get<TreeView>(f, "tv").Nodes.Cast<TreeNode>().Single();
+            Assert.Equal("装配车间", root.Text);
+            Assert.Equal(new[] { "s1", "s2" }, root.Nodes.Cast<TreeNode>().Select(n => n.Name));
+            Assert.Equal("s4", root.Nodes[0].Nodes.Cast<TreeNode>().Single().Name);
+            f.Close();
+        }
+
+        [Fact]
         public void StartAndEnd_RefuseOutOfOrder()
         {
             Sc_DynamicDataQuery f = Open();
