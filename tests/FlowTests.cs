@@ -159,5 +159,16 @@ namespace MES.Tests
             Assert.Equal(new DateTime(2026, 3, 1, 8, 0, 0), TestDb.Scalar("select HBeginDate from Sc_ICMOBillStatus_Tmp where HInterID=101"));
             f.Close();
         }
+
+        [Fact]
+        public void StockInOpensReportQuery()
+        {
+            Sc_ProcessFlowQuery f = Open();
+            string opened = null;
+            Ui.Answer(q => { opened = q.GetType().Name; q.Close(); });
+            Ui.Call(f, "xz_Click");
+            Assert.Equal("Sc_ProcessReportQuery", opened);
+            f.Close();
+        }
     }
 }
