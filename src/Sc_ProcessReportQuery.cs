@@ -379,7 +379,7 @@ namespace MES
 
             ClsSc_ProcessReport oBill = new ClsSc_ProcessReport();
 
-            // The dialog opens only after the bill loads, and it opens in modify mode on the
+            // The dialog opens only after the bill loads, and it opens showing the
             // loaded bill.
             if (oBill.ShowBill(HInterID, ref ClsPub.sExeReturnInfo) == true)
             {
