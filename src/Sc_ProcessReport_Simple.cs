@@ -102,7 +102,7 @@ namespace MES
             {
                 // A checked bill is refused before the confirmation prompt, so no delete is
                 // attempted on audited data.
-                MessageBox.Show("此单据已经被审核，不允许审核", "提示");
+                MessageBox.Show("此单据已经被审核，不允许删除", "提示");
             }
             else if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
@@ -1554,6 +1554,7 @@ namespace MES
 
         private void txtHQty_TextChanged(object sender, EventArgs e)
         {
+            RowCount(0, 0);
         }
 
         private void txtHWeight_TextChanged(object sender, EventArgs e)

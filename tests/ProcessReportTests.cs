@@ -48,7 +48,7 @@ namespace MES.Tests
                 Box(f, name).Tag = tag;
         }
 
-        // the header as the pickers leave it
+        // the header as the pickers leave it; the quantity is typed after the price, as on the form
         static void Fill(Form f)
         {
             Set(f, "txtHDeptID", "一车间", "1");
@@ -58,8 +58,8 @@ namespace MES.Tests
             Set(f, "txtHProcID", "车削", "1");
             Set(f, "txtHEmpID", "张三", "1");
             Set(f, "txtHSupID", "外协厂", "1");
-            Set(f, "txtHQty", "40");
             Set(f, "txtHProcPrice", "2.5");
+            Set(f, "txtHQty", "40");
             Set(f, "txtHMarker", "李检");
         }
 
@@ -97,8 +97,8 @@ namespace MES.Tests
             long id = Convert.ToInt64(Main("HInterID"));
             Assert.Equal("HB000001,3714,1,1,1,1,1,李检,admin", string.Join(",", TestDb.Query(
                 "select HBillNo,HBillType,HDeptID,HGroupID,HMaterID,HUnitID,HSupID,HMarker,HMaker from Sc_ProcessReportMain").Rows[0].ItemArray));
-            Assert.Equal(id + ",1,1,1,1,40.0000,2.5000", string.Join(",", TestDb.Query(
-                "select HInterID,HEntryID,HMaterID,HProcID,HEmpID,HQty,HPrice from Sc_ProcessReportSub").Rows[0].ItemArray));
+            Assert.Equal(id + ",1,1,1,1,40.0000,2.5000,100.0000", string.Join(",", TestDb.Query(
+                "select HInterID,HEntryID,HMaterID,HProcID,HEmpID,HQty,HPrice,HMoney from Sc_ProcessReportSub").Rows[0].ItemArray));
             Assert.Equal(id + ",1,40.0000,李检", string.Join(",", TestDb.Query(
                 "select HInterID,HMaterID,HQty,HChecker from Sc_ProcessReportCheckRequest").Rows[0].ItemArray));
             // shown again from the database: names looked up, stamps on the labels
@@ -161,7 +161,7 @@ namespace MES.Tests
             Ui.Call(f, "sc_Click");
             Ui.Call(f, "作废ToolStripMenuItem_Click");
             Ui.Call(f, "审核ToolStripMenuItem_Click");
-            Assert.Equal(new[] { "此单据已经被审核，不允许修改", "此单据已经被审核，不允许审核",
+            Assert.Equal(new[] { "此单据已经被审核，不允许修改", "此单据已经被审核，不允许删除",
                 "作废失败!原因:单据已经审核，不能作废", "审核失败!原因:单据已经审核" }, Ui.Messages);
             Assert.Equal(ClsPub.Enum_BillStatus.BillShow, f.BillStatus);
             Assert.Equal(1, Count("Sc_ProcessReportMain"));
