@@ -125,11 +125,11 @@ namespace MES
                 // transaction, keyed by HInterID.
                 oCn.RunProc(" update Sc_ProcessReportMain set HBillStatus=" + by.ToString() + ", HCheckStatus='" + status + "' where HInterID=" + this.HInterID.ToString());
 
-                // The success message shows before Commit, so the user has seen it even if the
-                // commit then throws.
-                MessageBox.Show("检验判定成功！", "提示");
-
+                // The success message shows after Commit, so the user sees it only once the
+                // verdict is stored.
                 this.oCn.Commit();
+
+                MessageBox.Show("检验判定成功！", "提示");
             }
             catch (Exception ex)
             {

@@ -70,14 +70,22 @@ namespace MES
 
 		private void cmdOK_Click(object sender, System.EventArgs e)
 		{
-            // IsOk is set to 1 before validation, so it is still 1 when validation fails and the
-            // dialog stays open.
-            this.IsOk = 1;
+            // IsOk is set to 1 only once the request is saved; a refused or failed save keeps the
+            // dialog open.
           if(! AllowSave())
           {
               return;
           }
-          this.Save();
+          try
+          {
+              this.Save();
+          }
+          catch (System.Exception er)
+          {
+              MessageBox.Show("报检申请失败！原因:" + er.Message, "提示");
+              return;
+          }
+          this.IsOk = 1;
 		  this.Close();
 
 		}
@@ -171,18 +179,17 @@ namespace MES
                 // Status code 15 is passed straight to the procedure; it is the status this dialog
                 // sets once the inspection request row has been written.
                 this.oCn.RunProc("exec h_p_Sc_UpDateProcessReportStatus " + Pub_Class.ClsPub.isLong(this.txtHBillNo.Tag).ToString()+",15");
-                MessageBox.Show("报检申请成功！", "提示");
-                // Commit runs after the success message box, so the transaction stays open while
-                // that box is shown; if the commit then throws, the user has already seen the
-                // success message.
+                // Commit runs before the success message box, so no transaction stays open while
+                // that box is shown, and a failed commit is never reported as success.
                 this.oCn.Commit();
+                MessageBox.Show("报检申请成功！", "提示");
             }
-            catch (System.Exception er)
+            catch (System.Exception)
             {
                 // Roll back the update, the insert and the status change together, so a report is
                 // never left half marked. The exception is then rethrown to the caller.
                 this.oCn.RollBack();
-                throw er;
+                throw;
             }
         }
         #endregion

@@ -354,6 +354,7 @@ namespace MES
                 oFrm.txtHQty.Text = oStatus.omodel.HDatePlanQty.ToString();
                 oFrm.HSourceInterID = lngInterID;
                 oFrm.ShowDialog();
+                oFrm.Dispose();
             }
             // Runs whether or not the report dialog was shown, so an order whose reported output
             // already marks it ended is closed here even if ShowBill failed.
@@ -404,6 +405,7 @@ namespace MES
                 oFrm.txtHBarCode.Text = "";
                 oFrm.HSourceInterID = lngInterID;
                 oFrm.ShowDialog();
+                oFrm.Dispose();
             }
             Display("0");
         }

@@ -214,6 +214,8 @@ namespace MES
             g.DrawLine(pen, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
             g.DrawLine(pen, new Point(txtHBacker.Left, txtHBacker.Top + txtHBacker.Height), new Point(txtHBacker.Left + txtHBacker.Width, txtHBacker.Top + txtHBacker.Height));
             g.DrawLine(pen, new Point(txtHBackDate.Left, txtHBackDate.Top + txtHBackDate.Height), new Point(txtHBackDate.Left + txtHBackDate.Width, txtHBackDate.Top + txtHBackDate.Height));
+            pen.Dispose();
+            g.Dispose();
         }
 
         private void Sub_ControlLocation()
@@ -514,6 +516,8 @@ namespace MES
         /// </summary>
         public void Sub_OperStatus()
         {
+            // Each state sets the stamp image anew, so the one shown so far is released first.
+            if (this.pic1.Image != null) this.pic1.Image.Dispose();
             switch (BillStatus)
             {
                 case ClsPub.Enum_BillStatus.BillShow:
@@ -689,8 +693,8 @@ namespace MES
             this.oSumGrid.Changelock = true;
             initGrid();
             mSet = oCn.RunProcReturn("select * from h_v_Gy_RoutingBillList where hmaterid=" + this.sHMaterID.ToString()+" and 使用标记<>0", "h_v_Gy_RoutingBillList");
-            // With no active routing steps the grid is left empty.
-            if ((mSet == null) || (mSet.Tables[0].Rows.Count == 0)) return;
+            // With no active routing steps the grid is left empty and the lock is released.
+            if ((mSet == null) || (mSet.Tables[0].Rows.Count == 0)) { this.oSumGrid.Changelock = false; return; }
             for (int i = 0; i <= mSet.Tables[0].Rows.Count - 1; i++)
             {
                 this.grdMain.Rows.Add();
@@ -861,7 +865,7 @@ namespace MES
 
         /// <summary>
         /// The material's ID is stored before its details are fetched. If the details lookup fails,
-        /// clearing the name resets the Tag to "0" through TextChanged.
+        /// the Tag is reset to "0" and the boxes are cleared.
         /// </summary>
         private void cmdHMaterID_Click(object sender, EventArgs e)
         {
@@ -878,6 +882,7 @@ namespace MES
                 }
                 else
                 {
+                    this.txtHMaterID.Tag = "0";
                     this.txtHMaterID.Text = "";
                     this.txtHMaterNumber.Text = "";
                     this.txtHMaterModel.Text = "";
@@ -1017,11 +1022,11 @@ namespace MES
             int j = -1;
             foreach (BillSelect oB in oList)
             {
-                j += 1;
                 // Only selections of bill type "3715" add rows, and each row's detail is read from
                 // the process plan list view by main and sub ID.
                 if (oB.BillType == "3715")
                 {
+                    j += 1;
                     this.grdMain.Rows.Add();
                     this.grdMain.Rows[j].Cells[HTagCol].Value = "*";
                     mSet = oCn.RunProcReturn("select * from h_v_Sc_ProcessPlanList where hmainid=" + oB.BillMainID.ToString() + " and hsubid=" + oB.BillSubID.ToString(), "h_v_Sc_ProcessPlanList");

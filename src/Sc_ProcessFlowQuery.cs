@@ -290,6 +290,8 @@ namespace MES
            // This takes the row of the current cell, while the report and flow-card actions use
            // CurrentRow.
            HMainID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentCell.RowIndex].Cells[Fun_GetCol("hMainID")].Value);
+           // A row with no order id starts nothing.
+           if (HMainID == 0) return;
            
 
             // The second argument 1 is the status value passed for starting the order.

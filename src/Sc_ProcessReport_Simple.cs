@@ -190,7 +190,7 @@ namespace MES
         private void Sc_ProcessReport_Simple_Paint(object sender, PaintEventArgs e)
         {
             // Draws an underline beneath each audit-trail label. Graphics comes from panel2, not
-            // from the paint event, and the Pen and Graphics are never disposed.
+            // from the paint event.
             Graphics g = panel2.CreateGraphics();
 
             Pen p = new Pen(Color.Gray);
@@ -230,6 +230,8 @@ namespace MES
 
             g.DrawLine(p, new Point(txtHBackDate.Left, txtHBackDate.Top + txtHBackDate.Height),
                new Point(txtHBackDate.Left + txtHBackDate.Width, txtHBackDate.Top + txtHBackDate.Height));
+            p.Dispose();
+            g.Dispose();
         }
         #endregion
         private void Sub_ControlLocation()
@@ -559,6 +561,8 @@ namespace MES
         /// </summary>
         public void Sub_OperStatus()
         {
+            // Each state sets the stamp image anew, so the one shown so far is released first.
+            if (pic1.Image != null) pic1.Image.Dispose();
             switch (BillStatus)
             {
                 case Pub_Class.ClsPub.Enum_BillStatus.BillShow:
@@ -831,9 +835,9 @@ namespace MES
             // In edit mode the existing internal id is carried over, so ModifyBill updates the
             // same record rather than creating a new one.
             if (BillStatus == ClsPub.Enum_BillStatus.BillEdit) BillNew.omodel.HInterID = BillOld.omodel.HInterID;//如果是修改
-            // The year and period are fixed values, not taken from the bill date.
-            BillNew.omodel.HYear = 2011;
-            BillNew.omodel.HPeriod = 1;
+            // The year and period are those of the bill date.
+            BillNew.omodel.HYear = dtpHDate.Value.Year;
+            BillNew.omodel.HPeriod = dtpHDate.Value.Month;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value ;
             BillNew.omodel.HICMOInterID = Pub_Class.ClsPub.isLong(txtHICMOBillNo.Tag );
@@ -910,10 +914,10 @@ namespace MES
 			itemDetail.HSeOrderEntryID = 0;
 			itemDetail.HSeOrderBillNo = "";
             itemDetail.HRemark = txtHRemark.Text.Trim();
-            // The source link points at HICMOStatusInterID and the plan entry id, tagged with bill
+            // The source link points at the process plan line (main and entry id), tagged with bill
             // type "3715". That is the same type code that FillSelectData accepts from the
             // source-bill picker.
-            itemDetail.HSourceInterID = HICMOStatusInterID;
+            itemDetail.HSourceInterID = Pub_Class.ClsPub.isLong(txtHProcPlanInterID.Text);
             itemDetail.HSourceEntryID = Pub_Class.ClsPub.isLong(txtHProcPlanEntryID.Text);
             itemDetail.HSourceBillType = "3715";
             itemDetail.HSourceBillNo = Pub_Class.ClsPub.isStrNull(txtHInnerBillNo.Text);
@@ -1264,12 +1268,11 @@ namespace MES
             int iRow = -1;
             foreach (BillSelect oSel in oList)
             {
-                iRow++;
-                // iRow grows for every selected item, but a grid row is only added for type
-                // "3715". Any other type would leave iRow ahead of the row count, and the next
-                // indexed write would go past the end.
+                // Only type "3715" adds a grid row, and iRow grows with the rows added, so it
+                // always indexes the row just added.
                 if (oSel.BillType == "3715")
                 {
+                    iRow++;
                     grdMain.Rows.Add();
                     grdMain.Rows[iRow].Cells[0].Value = "*";
                     oReader = conn.RunProcReturn("select * from h_v_Sc_ProcessPlanList where hmainid=" + oSel.BillMainID.ToString() + " and hsubid=" + oSel.BillSubID.ToString(), "h_v_Sc_ProcessPlanList");

@@ -140,8 +140,9 @@ namespace MES.Tests
             Assert.Equal("一车间 甲班 轴 件 铣 WO-001 PP-1 100.0000 4.0000", filled);
             var m = TestDb.Query("select HDeptID, HGroupID, HMaterID, HUnitID, HICMOInterID, HICMOBillNo from Sc_ProcessReportMain").Rows.Cast<System.Data.DataRow>().Single();
             Assert.Equal("1 1 1 1 101 WO-001", string.Join(" ", m.ItemArray));
-            var s = TestDb.Query("select HProcID, HEmpID, HSourceID, HQty from Sc_ProcessReportSub").Rows[0];
-            Assert.Equal(new[] { 2L, 0L, 1L, 35L }, s.ItemArray.Select(Convert.ToInt64).ToArray());
+            // the source link is the plan line PP-1 / 2, not the order status row 101
+            var s = TestDb.Query("select HProcID, HEmpID, HSourceID, HQty, HSourceInterID, HSourceEntryID from Sc_ProcessReportSub").Rows[0];
+            Assert.Equal(new[] { 2L, 0L, 1L, 35L, 1L, 2L }, s.ItemArray.Select(Convert.ToInt64).ToArray());
             f.Close();
         }
 

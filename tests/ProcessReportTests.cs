@@ -92,11 +92,13 @@ namespace MES.Tests
             Sc_ProcessReport_Simple f = Open();
             Assert.Equal("HB000001", Box(f, "txtHBillNo").Text);
             Fill(f);
+            Ui.Get<DateTimePicker>(f, "dtpHDate").Value = new DateTime(2026, 3, 15);
             Ui.Call(f, "bc_Click");
             Assert.Contains("单据存盘完毕!单据号:HB000001", Ui.Messages);
             long id = Convert.ToInt64(Main("HInterID"));
-            Assert.Equal("HB000001,3714,1,1,1,1,1,李检,admin", string.Join(",", TestDb.Query(
-                "select HBillNo,HBillType,HDeptID,HGroupID,HMaterID,HUnitID,HSupID,HMarker,HMaker from Sc_ProcessReportMain").Rows[0].ItemArray));
+            // year and period from the bill date
+            Assert.Equal("HB000001,3714,2026,3,1,1,1,1,1,李检,admin", string.Join(",", TestDb.Query(
+                "select HBillNo,HBillType,HYear,HPeriod,HDeptID,HGroupID,HMaterID,HUnitID,HSupID,HMarker,HMaker from Sc_ProcessReportMain").Rows[0].ItemArray));
             Assert.Equal(id + ",1,1,1,1,40.0000,2.5000,100.0000", string.Join(",", TestDb.Query(
                 "select HInterID,HEntryID,HMaterID,HProcID,HEmpID,HQty,HPrice,HMoney from Sc_ProcessReportSub").Rows[0].ItemArray));
             Assert.Equal(id + ",1,40.0000,李检", string.Join(",", TestDb.Query(

@@ -64,8 +64,12 @@ namespace MES.Tests
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from Sc_ProcessReportCheckRequest")));
 
             Ui.Get<TextBox>(f, "txtHMarker").Text = "张三";
+            // the success box shows once the status is committed
+            object shown = null;
+            Ui.Answer(b => { shown = TestDb.Scalar("select HBillStatus from Sc_ProcessReportMain where HInterID=@p0", id); b.Close(); });
             Ui.Call(f, "cmdOK_Click");
             Assert.Contains("报检申请成功！", Ui.Messages);
+            Assert.Equal(15, Convert.ToInt32(shown));
             Assert.Equal(15, Convert.ToInt32(TestDb.Scalar("select HBillStatus from Sc_ProcessReportMain where HInterID=@p0", id)));
             Assert.Equal(80m, Convert.ToDecimal(TestDb.Scalar("select HQty from Sc_ProcessReportSub where HInterID=@p0", id)));
             var r = TestDb.Query("select HInterID, HQty, HBadCount, HWasterQty, HChecker from Sc_ProcessReportCheckRequest").Rows[0];
