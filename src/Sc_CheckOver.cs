@@ -131,13 +131,13 @@ namespace MES
 
                 MessageBox.Show("检验判定成功！", "提示");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Any failure rolls back and rethrows, so the Close after Save in the button
                 // handlers is skipped.
                 this.oCn.RollBack();
 
-                throw ex;
+                throw;
             }
         }
 
