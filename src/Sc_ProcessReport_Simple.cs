@@ -930,18 +930,20 @@ namespace MES
             if (BillStatus == ClsPub.Enum_BillStatus.BillAdd)
             {
                 bResult = BillNew.AddBill(ref Pub_Class.ClsPub.sExeReturnInfo);
-                // A stored new report also queues one row in Sc_ProcessReportCheckRequest for
-                // quality checking, keyed by the new bill's id. The text of the inspector name has
+                // Only a new report that AddBill stored queues one row in Sc_ProcessReportCheckRequest
+                // for quality checking, keyed by the new bill's id. The text of the inspector name has
                 // single quotes doubled so it stays one SQL string literal; the numeric values are
                 // built from parsed numbers, so they cannot carry quotes.
                 if (bResult)
-                conn.RunProc(" Insert into Sc_ProcessReportCheckRequest (HInterID,HMaterID,HQty,HBadCount,HWasterQty,HChecker,HMakeDate)  values (" +
-                    BillNew.omodel.HInterID.ToString() + "," +
-                    Pub_Class.ClsPub.isLong(txtHMaterID.Tag).ToString() + "," +
-                    Pub_Class.ClsPub.isDoule(txtHQty.Text).ToString() + "," +
-                    Pub_Class.ClsPub.isDoule(txtHBadCount.Text).ToString() + "," +
-                    Pub_Class.ClsPub.isDoule(txtHWasterQty.Text).ToString() + ",'" +
-                    Pub_Class.ClsPub.isStrNull (txtHMarker.Text).Replace("'", "''") + "',getdate())");
+                {
+                    conn.RunProc(" Insert into Sc_ProcessReportCheckRequest (HInterID,HMaterID,HQty,HBadCount,HWasterQty,HChecker,HMakeDate)  values (" +
+                        BillNew.omodel.HInterID.ToString() + "," +
+                        Pub_Class.ClsPub.isLong(txtHMaterID.Tag).ToString() + "," +
+                        Pub_Class.ClsPub.isDoule(txtHQty.Text).ToString() + "," +
+                        Pub_Class.ClsPub.isDoule(txtHBadCount.Text).ToString() + "," +
+                        Pub_Class.ClsPub.isDoule(txtHWasterQty.Text).ToString() + ",'" +
+                        Pub_Class.ClsPub.isStrNull (txtHMarker.Text).Replace("'", "''") + "',getdate())");
+                }
             }
             else
             {
