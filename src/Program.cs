@@ -16,14 +16,10 @@ namespace MES
                 Application.SetCompatibleTextRenderingDefault(false);
 
                 ClsPub.AppPath = Environment.CurrentDirectory;
-                ClsPub.AppPath = Environment.CurrentDirectory;
 
-                ClsPub.SetIPAddress();
                 ClsPub.SetIPAddress();
 
                 //版本号
-                ClsPub.VersionNum = "12.1";
-
                 ClsPub.VersionNum = "12.1";
 
                 //检查版本是否有更新
