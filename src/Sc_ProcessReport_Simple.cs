@@ -242,7 +242,7 @@ namespace MES
             dtpHDate.Value = System.DateTime.Today;
 
           
-            oSumGrid.NoCol = 1;
+            oSumGrid.NoCol = HSnoCol;
             oSumGrid.ogrdMain = grdMain;
             oSumGrid.oGridsum = grdSum;
 
@@ -982,31 +982,31 @@ namespace MES
             // employee id, and 11 to 14 hold source bill links.
             grdMain.ColumnCount = 15;
             Xt_BaseBillFun.initGridFst(grdMain, Name);
-            grdMain.Columns[1].HeaderText = "序号";
-            grdMain.Columns[8].HeaderText = "备注";
-            grdMain.Columns[3].HeaderText = "工号";
-            grdMain.Columns[4].HeaderText = "职员";
-            grdMain.Columns[5].HeaderText = "工时";
-            grdMain.Columns[6].HeaderText = "系数";
-            grdMain.Columns[7].HeaderText = "金额";
+            grdMain.Columns[HSnoCol].HeaderText = "序号";
+            grdMain.Columns[HRemarkCol].HeaderText = "备注";
+            grdMain.Columns[HEmpNumberCol].HeaderText = "工号";
+            grdMain.Columns[HEmpNameCol].HeaderText = "职员";
+            grdMain.Columns[HTimesCol].HeaderText = "工时";
+            grdMain.Columns[HRateCol].HeaderText = "系数";
+            grdMain.Columns[HMoneyCol].HeaderText = "金额";
 
-            grdMain.Columns[11].HeaderText = "源单主内码";
-            grdMain.Columns[13].HeaderText = "源单单号";
-            grdMain.Columns[12].HeaderText = "源单子内码";
-            grdMain.Columns[14].HeaderText = "源单类型";
+            grdMain.Columns[HSourceInterIDCol].HeaderText = "源单主内码";
+            grdMain.Columns[HSourceBillNoCol].HeaderText = "源单单号";
+            grdMain.Columns[HSourceEntryIDCol].HeaderText = "源单子内码";
+            grdMain.Columns[HSourceBillTypeCol].HeaderText = "源单类型";
 
-            grdMain.Columns[9].HeaderText = "行关闭";
-            grdMain.Columns[10].HeaderText = "关闭类型";
+            grdMain.Columns[HCloseManCol].HeaderText = "行关闭";
+            grdMain.Columns[HCloseTypeCol].HeaderText = "关闭类型";
 
-            grdMain.Columns[0].Visible = false;
-            grdMain.Columns[2].Visible = false;
-            String sNoEditCol = (short)3 +
-                "," + (short)6 +
-                "," + (short)5 +
-                "," + (short)7 +
-                "," + (short)8;
-            // Columns 5 (hours) and 7 (money) are the ones passed as summed columns.
-            Xt_BaseBillFun.initGridLast(sNoEditCol, (short)5 + "," + (short)7, oSumGrid);
+            grdMain.Columns[HTagCol].Visible = false;
+            grdMain.Columns[HEmpIDCol].Visible = false;
+            String sNoEditCol = HEmpNumberCol +
+                "," + HRateCol +
+                "," + HTimesCol +
+                "," + HMoneyCol +
+                "," + HRemarkCol;
+            // The hours and money columns are the ones passed as summed columns.
+            Xt_BaseBillFun.initGridLast(sNoEditCol, HTimesCol + "," + HMoneyCol, oSumGrid);
         }
         private void RowCount(int sRow, int sTag)
         {
@@ -1156,17 +1156,17 @@ namespace MES
         {
             int Row = oCell.Row;
             int Col = oCell.Col;
-            if (Col == 2)
+            if (Col == HEmpIDCol)
             {
                 return false;
             }
-            grdMain.Rows[Row].Cells[0].Value = "*";
+            grdMain.Rows[Row].Cells[HTagCol].Value = "*";
             oSumGrid.EditStatus = false;
             return true;
         }
         private bool IsNullRow(int Row)
         {
-            return Xt_BaseBillFun.IsNullRow(Row, 2, grdMain);
+            return Xt_BaseBillFun.IsNullRow(Row, HEmpIDCol, grdMain);
         }
         private bool CheckGridRow(int Row)
         {
@@ -1195,20 +1195,20 @@ namespace MES
                 case 118://F7
                     switch (sCol)
                     {
-                        case 3:
+                        case HEmpNumberCol:
                             oView.WherePart = "";
                             if (oView.RefreshView())
                             {
-                                grdMain.Rows[sRow].Cells[2].Value = oView.oModel.HItemID.ToString();
-                                grdMain.Rows[sRow].Cells[3].Value = oView.oModel.HNumber;
-                                grdMain.Rows[sRow].Cells[4].Value = oView.oModel.HName ;
+                                grdMain.Rows[sRow].Cells[HEmpIDCol].Value = oView.oModel.HItemID.ToString();
+                                grdMain.Rows[sRow].Cells[HEmpNumberCol].Value = oView.oModel.HNumber;
+                                grdMain.Rows[sRow].Cells[HEmpNameCol].Value = oView.oModel.HName ;
                                 oEdit.Text = oView.oModel.HNumber;
                             }
                             else
                             {
-                                grdMain.Rows[sRow].Cells[2].Value = 0;
-                                grdMain.Rows[sRow].Cells[3].Value = "";
-                                grdMain.Rows[sRow].Cells[4].Value = "";
+                                grdMain.Rows[sRow].Cells[HEmpIDCol].Value = 0;
+                                grdMain.Rows[sRow].Cells[HEmpNumberCol].Value = "";
+                                grdMain.Rows[sRow].Cells[HEmpNameCol].Value = "";
                             }
                             break;
 
@@ -1276,7 +1276,7 @@ namespace MES
                 {
                     iRow++;
                     grdMain.Rows.Add();
-                    grdMain.Rows[iRow].Cells[0].Value = "*";
+                    grdMain.Rows[iRow].Cells[HTagCol].Value = "*";
                     oReader = conn.RunProcReturn("select * from h_v_Sc_ProcessPlanList where hmainid=" + oSel.BillMainID.ToString() + " and hsubid=" + oSel.BillSubID.ToString(), "h_v_Sc_ProcessPlanList");
                     Sub_WriteInForm(oReader.Tables[0] , iRow);
                 }
@@ -1306,16 +1306,16 @@ namespace MES
             txtHUnitID.Text = oTable.Rows[0]["计量单位"].ToString();
             txtHPlanQty.Text = oTable.Rows[0]["生产数量"].ToString();
 
-            grdMain.Rows[i].Cells[0].Value = "*";
-            grdMain.Rows[i].Cells[2].Value = oTable.Rows[0]["HWorkerID"].ToString();
-            grdMain.Rows[i].Cells[3].Value = oTable.Rows[0]["操作员代码"].ToString();
-            grdMain.Rows[i].Cells[4].Value = oTable.Rows[0]["操作员"].ToString();
-            grdMain.Rows[i].Cells[5].Value = oTable.Rows[0]["计划加工时间"].ToString();
+            grdMain.Rows[i].Cells[HTagCol].Value = "*";
+            grdMain.Rows[i].Cells[HEmpIDCol].Value = oTable.Rows[0]["HWorkerID"].ToString();
+            grdMain.Rows[i].Cells[HEmpNumberCol].Value = oTable.Rows[0]["操作员代码"].ToString();
+            grdMain.Rows[i].Cells[HEmpNameCol].Value = oTable.Rows[0]["操作员"].ToString();
+            grdMain.Rows[i].Cells[HTimesCol].Value = oTable.Rows[0]["计划加工时间"].ToString();
 
-            grdMain.Rows[i].Cells[11].Value = oTable.Rows[0]["hmainid"].ToString();  
-            grdMain.Rows[i].Cells[12].Value = oTable.Rows[0]["hsubid"].ToString();
-            grdMain.Rows[i].Cells[14].Value = oTable.Rows[0]["hbilltype"].ToString();
-            grdMain.Rows[i].Cells[13].Value = oTable.Rows[0]["单据号"].ToString();
+            grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oTable.Rows[0]["hmainid"].ToString();  
+            grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oTable.Rows[0]["hsubid"].ToString();
+            grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oTable.Rows[0]["hbilltype"].ToString();
+            grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oTable.Rows[0]["单据号"].ToString();
             RowCount(i, 0);
         }
 
