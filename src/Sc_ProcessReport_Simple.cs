@@ -174,10 +174,9 @@ namespace MES
         #region 单据业务功能操作
         private void Sub_AbandonBill()
         {
-            // A non-short-circuit OR; both sides are plain comparisons, so the result matches ||.
             // Only add and edit modes ask for confirmation. Confirming reloads the first bill, or
             // starts a new one when none exists.
-            if (BillStatus == ClsPub.Enum_BillStatus.BillAdd | BillStatus == ClsPub.Enum_BillStatus.BillEdit)
+            if (BillStatus == ClsPub.Enum_BillStatus.BillAdd || BillStatus == ClsPub.Enum_BillStatus.BillEdit)
             {
                 if (MessageBox.Show("单据尚未保存,是否放弃？", "提示",
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
@@ -590,7 +589,7 @@ namespace MES
                         pic1.Visible = false;
                         pic1.Image = null;
                     }
-                    else if (txtHCloseMan.Text.Trim() == "" & txtHChecker.Text.Trim() != "")
+                    else if (txtHCloseMan.Text.Trim() == "" && txtHChecker.Text.Trim() != "")
                     {
                         sh.Enabled = false;
                         qsh.Enabled = true;
@@ -1545,15 +1544,15 @@ namespace MES
         /// </summary>
         public void CountPrice()
         {
-            float pirce = 0;
+            float price = 0;
             float amount = 0;
             float weight = 0;
             weight = Pub_Class.ClsPub.isSingle(txtHWeight .Text);
             amount = Pub_Class.ClsPub.isSingle(txtHOutMoney.Text);
             if (weight > 0)
             {
-                pirce = amount / weight;
-                txtHOutPrice.Text = Pub_Class.ClsPub.isDoule(pirce, 4);
+                price = amount / weight;
+                txtHOutPrice.Text = Pub_Class.ClsPub.isDoule(price, 4);
             }
         }
 
