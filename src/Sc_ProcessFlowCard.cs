@@ -90,7 +90,7 @@ namespace MES
 
         /// <summary>
         /// Grid handlers and Sub_GridKey do nothing while this is false; only Sub_OperStatus sets
-        /// it, to true in New and Edit and to false in Normal.
+        /// it, to true in BillAdd and BillEdit and to false in BillShow.
         /// </summary>
         public bool grdStatus=false;//是否单据编辑状态
         private ClsGridViewSum oSumGrid = new ClsGridViewSum();
@@ -482,7 +482,7 @@ namespace MES
                 // stays empty.
                 if (sHMaterID != 0)
                 {
-                    Sub_ShowBillByGouting();
+                    Sub_ShowBillByRouting();
                 }
             }
             // Runs on both paths so the sum grid lines up with whatever columns and rows are now
@@ -491,7 +491,7 @@ namespace MES
         }
 
         /// <summary>
-        /// Saves the column layout on every close. BillStatus is reset to New first.
+        /// Saves the column layout on every close. BillStatus is reset to BillAdd first.
         /// </summary>
         private void Sc_ProcessFlowCard_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -511,7 +511,7 @@ namespace MES
         }
 
         /// <summary>
-        /// Enables and disables the toolbar, header and grid from BillStatus. In Normal state it
+        /// Enables and disables the toolbar, header and grid from BillStatus. In BillShow state it
         /// also reads the audit labels to choose the stamp image.
         /// </summary>
         public void Sub_OperStatus()
@@ -587,7 +587,7 @@ namespace MES
                     Sub_LrtextStatus(false);
                     grdStatus = false;
                     break;
-                // New and Edit give the same button layout. Navigation, copy and audit are
+                // BillAdd and BillEdit give the same button layout. Navigation, copy and audit are
                 // disabled until the card is saved or abandoned.
                 case ClsPub.Enum_BillStatus.BillAdd:
                     this.xz.Enabled = false;
@@ -684,7 +684,7 @@ namespace MES
         /// <summary>
         /// 生产工单过来的数据
         /// </summary>
-        public void Sub_ShowBillByGouting()
+        public void Sub_ShowBillByRouting()
         {
             DataSet mSet;
             SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
@@ -700,7 +700,7 @@ namespace MES
                 this.grdMain.Rows.Add();
                 // "*" in the hidden tag column marks a row as filled by the program or changed.
                 this.grdMain.Rows[i].Cells[HTagCol].Value = "*";
-                Sub_WriteInForm_Gouting(mSet.Tables[0], i);
+                Sub_WriteInForm_Routing(mSet.Tables[0], i);
             }
             this.oSumGrid.Changelock = false;
             Xt_BaseBillFun.SetSumGrid(oSumGrid);
@@ -825,7 +825,6 @@ namespace MES
             { return; }
             else
             {
-                Double oQty = 0;
 
 
             }
@@ -870,7 +869,6 @@ namespace MES
         private void cmdHMaterID_Click(object sender, EventArgs e)
         {
             ClsGy_Material_View oView = new ClsGy_Material_View();
-            ClsGy_Unit_View oView4 = new ClsGy_Unit_View();
             if (oView.RefreshView())
             {
                 this.txtHMaterID.Tag = oView.omodel.HItemID.ToString();
@@ -960,20 +958,17 @@ namespace MES
         private void Sub_GridKey(int sKeyCode, int sRow, int sCol, DataGridViewTextBoxEditingControl oEdit)
         {
            
-            ClsGy_Employee_View oEmp = new ClsGy_Employee_View();
 
-            // Keys are ignored unless the card is in New or Edit mode.
+            // Keys are ignored unless the card is in BillAdd or BillEdit mode.
             if (grdStatus == false) return;
             this.oSumGrid.EditStatus = true;
             switch (sKeyCode)
             {
                 case 118: // F7
-                    int mCol = sCol;
                 
                     break;
 
                 case 117://F6
-                    int mCol4 = sCol;
                    
                     break;
             }
@@ -1047,7 +1042,7 @@ namespace MES
         /// </summary>
         /// <param name="oTable"></param>
         /// <param name="i"></param>
-        private void Sub_WriteInForm_Gouting(DataTable oTable, int i)
+        private void Sub_WriteInForm_Routing(DataTable oTable, int i)
         {
             txtHICMOBillNo.Text = sHICMOBillNo;//生产工单
             txtHMaterID.Tag = oTable.Rows[0]["HMaterID"].ToString();
