@@ -69,17 +69,17 @@ namespace MES
         {
             timer1.Enabled = false;
             IsOk = 0;
-            this.Show();
+            this.ShowReport();
         }
 
 
         /// <summary>
-        /// Hides Form.Show with a private method; returns leaving every box empty when the view has
-        /// no row for HInterID.
+        /// Fills the boxes from the report HInterID; returns leaving every box empty when the view has
+        /// no row for it.
         /// </summary>
-        private void Show()
+        private void ShowReport()
         {
-            DataSet rds = new DataSet();
+            DataSet rds;
             rds = oCn.RunProcReturn(" Select * From h_v_Sc_ProcessReportList where HMainID=" + this.HInterID.ToString(), "h_v_Sc_ProcessReportList");
             if (rds == null || rds.Tables[0].Rows.Count == 0) return;
 
@@ -112,18 +112,18 @@ namespace MES
             {
                 this.oCn.BeginTran();
 
-                int by = 0;
+                int iBillStatus = 0;
                 if (status == "合格")
                 {
-                    by = 16;
+                    iBillStatus = 16;
                 }
                 if (status == "不合格")
                 {
-                    by = 17;
+                    iBillStatus = 17;
                 }
                 // Status and check text are written together in one statement inside the
                 // transaction, keyed by HInterID.
-                oCn.RunProc(" update Sc_ProcessReportMain set HBillStatus=" + by.ToString() + ", HCheckStatus='" + status + "' where HInterID=" + this.HInterID.ToString());
+                oCn.RunProc(" update Sc_ProcessReportMain set HBillStatus=" + iBillStatus.ToString() + ", HCheckStatus='" + status + "' where HInterID=" + this.HInterID.ToString());
 
                 // The success message shows after Commit, so the user sees it only once the
                 // verdict is stored.

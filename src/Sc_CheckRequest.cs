@@ -103,14 +103,14 @@ namespace MES
 		{
            this.timer1.Enabled = false ;
            this.IsOk = 0;
-           this.Show();
+           this.ShowReport();
 		}
 
         #region "方法"
 
-        private void Show()
+        private void ShowReport()
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             ds = this.oCn.RunProcReturn(" Select * From h_v_Sc_ProcessReportList where HMainID=" + HInterID.ToString(), "h_v_Sc_ProcessReportList");
             // When no row matches, the fields stay empty and both Tags stay null. AllowSave then
             // rejects the save on the report id check.
@@ -158,7 +158,7 @@ namespace MES
             try
             {
                 this.oCn.BeginTran();
-                // The edited quantities overwrite the report row keyed by the id that Show stored
+                // The edited quantities overwrite the report row keyed by the id that ShowReport stored
                 // in txtHBillNo.Tag, not by HInterID.
                 this.oCn.RunProc("UpDate Sc_ProcessReportSub set " +
                                 " HQty=" +Pub_Class.ClsPub.isDoule(this.txtHQty.Text).ToString() +

@@ -38,7 +38,7 @@ namespace MES
         private void Display()
         {
             ClsCN oCN = new ClsCN();
-            DataSet oDataSetM = new DataSet();
+            DataSet oDataSetM;
             string Parms = "";
   
             
@@ -315,7 +315,7 @@ namespace MES
 
 
             ClsCN oCN = new ClsCN();
-            DataSet oDataSet = new DataSet();
+            DataSet oDataSet;
             long HmaterID;
             long lngBillKey=0;
 

@@ -101,7 +101,7 @@ namespace MES
         private void Display()
         {
             ClsCN SqlCn = new ClsCN();
-            DataSet ds = new DataSet();
+            DataSet ds;
 
             //构建参数
             string str = "";
