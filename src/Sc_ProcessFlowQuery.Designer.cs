@@ -242,7 +242,7 @@ namespace MES
             this.hb.Text = "汇报";
             this.hb.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             this.hb.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.hb.Click += new System.EventHandler(this.sx_Click);
+            this.hb.Click += new System.EventHandler(this.hb_Click);
             // 
             // kg
             // 
@@ -281,7 +281,7 @@ namespace MES
             this.rk.Text = "入库";
             this.rk.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             this.rk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.rk.Click += new System.EventHandler(this.xz_Click);
+            this.rk.Click += new System.EventHandler(this.rk_Click);
             // 
             // toolStripSeparator14
             // 
@@ -580,7 +580,7 @@ namespace MES
             this.cmdHSourceID.Size = new System.Drawing.Size(22, 22);
             this.cmdHSourceID.TabIndex = 51;
             this.cmdHSourceID.UseVisualStyleBackColor = true;
-            this.cmdHSourceID.Click += new System.EventHandler(this.cmdHGroupID_Click);
+            this.cmdHSourceID.Click += new System.EventHandler(this.cmdHSourceID_Click);
             // 
             // cmbHStatus
             // 

@@ -122,7 +122,7 @@ namespace MES
             this.Close();
         }
 
-        private void sx_Click(object sender, EventArgs e)
+        private void hb_Click(object sender, EventArgs e)
         {
             long HProcPlanInterID = 0;
             long HProcPlanEntryID = 0;
@@ -200,7 +200,7 @@ namespace MES
             Display();
         }
 
-        private void xz_Click(object sender, EventArgs e)
+        private void rk_Click(object sender, EventArgs e)
         {
             Sc_ProcessReportQuery ofrmFlow = new Sc_ProcessReportQuery();
             ofrmFlow.ShowDialog();
@@ -379,7 +379,7 @@ namespace MES
           ofrmBill.ShowDialog();
         }
 
-        private void cmdHGroupID_Click(object sender, EventArgs e)
+        private void cmdHSourceID_Click(object sender, EventArgs e)
         {
               DAL.ClsGy_Source_View oView = new DAL.ClsGy_Source_View();
               if (oView.RefreshView())

@@ -189,7 +189,7 @@ namespace MES
         {
             this.Close();
         }
-        private void dj_Click(object sender, System.EventArgs e)
+        private void bj_Click(object sender, System.EventArgs e)
         {
             //获得选中的单据
             Int64 HInterID=0;
@@ -201,10 +201,10 @@ namespace MES
             // A zero key means the cell was empty or not numeric; no dialog is opened then.
             if (HInterID == 0) return;
 
-            Sc_CheckRequest psb = new Sc_CheckRequest();
-            psb.HInterID = HInterID;
+            Sc_CheckRequest frm = new Sc_CheckRequest();
+            frm.HInterID = HInterID;
 
-            psb.ShowDialog();
+            frm.ShowDialog();
         }
         /// <summary>
         /// 获得表格的列号
@@ -330,13 +330,13 @@ namespace MES
 
         private void cmdHGroupID_Click(object sender, EventArgs e)
         {
-            ClsGy_Group_View ob = new ClsGy_Group_View();
-            if (ob.RefreshView() == true)
+            ClsGy_Group_View oView = new ClsGy_Group_View();
+            if (oView.RefreshView() == true)
             {
                 // The id goes into Tag for the query and the name into Text for display; Display
                 // reads only the Tag, so typing a name by hand does not filter.
-                txtHGroupID.Tag = ob.oModel.HItemID.ToString();
-                txtHGroupID.Text = ob.oModel.HName;
+                txtHGroupID.Tag = oView.oModel.HItemID.ToString();
+                txtHGroupID.Text = oView.oModel.HName;
             }
         }
 
@@ -347,10 +347,10 @@ namespace MES
             HInterID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (HInterID == 0) return;
 
-            Sc_CheckOver ob = new Sc_CheckOver();
-            ob.HInterID = HInterID;
+            Sc_CheckOver frm = new Sc_CheckOver();
+            frm.HInterID = HInterID;
 
-            ob.ShowDialog();
+            frm.ShowDialog();
         }
 
         private void rk_Click(object sender, EventArgs e)
@@ -364,9 +364,9 @@ namespace MES
             if (HInterID == 0) return;
 
             // HInterID is checked but not passed to this dialog.
-            Sc_ProcessMove sc = new Sc_ProcessMove();
+            Sc_ProcessMove frm = new Sc_ProcessMove();
 
-            sc.ShowDialog();
+            frm.ShowDialog();
         }
 
         private void hb_Click(object sender, EventArgs e)
@@ -609,7 +609,7 @@ namespace MES
             this.bj.Text = "报检";
             this.bj.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             this.bj.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.bj.Click += new System.EventHandler(this.dj_Click);
+            this.bj.Click += new System.EventHandler(this.bj_Click);
             // 
             // toolStripSeparator2
             // 

@@ -86,7 +86,7 @@ namespace MES.Tests
             Assert.Equal(new[] { "WO-003车" }, Query(f, "全部", "003"));
 
             Ui.Answer(Pick("二线"));
-            Ui.Call(f, "cmdHGroupID_Click");
+            Ui.Call(f, "cmdHSourceID_Click");
             Assert.Equal(new[] { "WO-002车" }, Query(f, "全部"));
             Ui.Get<TextBox>(f, "txtHSourceID").Text = "";
             Ui.Answer(Pick("一车间"));
@@ -136,7 +136,7 @@ namespace MES.Tests
                 Ui.Call(r, "bc_Click");
                 r.Close();
             });
-            Ui.Call(f, "sx_Click");
+            Ui.Call(f, "hb_Click");
             Assert.Equal("一车间 甲班 轴 件 铣 WO-001 PP-1 100.0000 4.0000", filled);
             var m = TestDb.Query("select HDeptID, HGroupID, HMaterID, HUnitID, HICMOInterID, HICMOBillNo from Sc_ProcessReportMain").Rows.Cast<System.Data.DataRow>().Single();
             Assert.Equal("1 1 1 1 101 WO-001", string.Join(" ", m.ItemArray));
@@ -167,7 +167,7 @@ namespace MES.Tests
             Sc_ProcessFlowQuery f = Open();
             string opened = null;
             Ui.Answer(q => { opened = q.GetType().Name; q.Close(); });
-            Ui.Call(f, "xz_Click");
+            Ui.Call(f, "rk_Click");
             Assert.Equal("Sc_ProcessReportQuery", opened);
             f.Close();
         }

@@ -10,7 +10,7 @@ using Xunit;
 namespace MES.Tests
 {
     /// <summary>
-    /// Jobs 1 to 3: Program.Main as the program starts, against the test database.
+    /// Start, update check and login: Program.Main as the program starts, against the test database.
     /// </summary>
     public class StartTests
     {
