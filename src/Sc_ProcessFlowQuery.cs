@@ -81,7 +81,7 @@ namespace MES
              strTotalCols = Gy_BaseFun.GetTotalCols(oDataSetM);
              // The list of columns to total is comma-separated and is handed to the sum grid
              // before layout and totals run.
-             string[] aString = strTotalCols.Split(Convert.ToChar(","));
+             string[] aString = strTotalCols.Split(',');
 
              oSumGrid.BuildTotalCols(aString);
              DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, "是", 0);

@@ -154,7 +154,7 @@ namespace MES
             // The column list comes back comma separated; an empty string still yields one empty
             // entry after Split.
             sTotalCols = Gy_BaseFun.GetTotalCols(ds);
-            string[] TotalCols = sTotalCols.Split(Convert.ToChar(","));
+            string[] TotalCols = sTotalCols.Split(',');
 
             oSumGrid.BuildTotalCols(TotalCols);
             Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, "是", 0);
